@@ -1,11 +1,11 @@
-// Does the engine's part, and no more: builds the scene, then plays each click (x y) given on the command line.
+// The engine's part: builds the scene and plays the clicks (x y) given on the command line.
 using System;
 using UnityEngine;
 
 public static class Program
 {
     public static GameObject cameraObject = new GameObject("Main Camera") { tag = "MainCamera" };
-    public static Collider[] triggers = { Trigger("Page 2", "Page", new Vector3(3, 0, 0)), Trigger("Rock", "Untagged", new Vector3(0, 0, 3)) };
+    public static Collider[] triggers = { Trigger("Page 2", "Page", new Vector3(3, 0, 0)), Trigger("Rock", "Untagged", new Vector3(0, 0, 3)), Trigger("Page 3", "Page", new Vector3(-3, 0, 0)) };
     public static GameObject playerObject = new GameObject("Player");
     public static NavMeshAgent agent = playerObject.AddComponent<NavMeshAgent>();
     public static Animator animator = playerObject.AddComponent<Animator>();
@@ -18,7 +18,7 @@ public static class Program
     {
         cameraObject.transform.localPosition = new Vector3(0, 10, 0);
         cameraObject.AddComponent<Camera>();
-        cameraObject.AddComponent<CameraController>().screenTransitionSpeed = 0.1f;
+        cameraObject.AddComponent<CameraController>().screenTransitionSpeed = 0.4f;
         player.speed = 2;
         navigation.Start();
     }

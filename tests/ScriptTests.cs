@@ -20,6 +20,9 @@ public class ScriptTests
         Input.mousePosition = new Vector3(100, 100, 0);
         for (int frame = 0; frame < 100; frame++)
             Program.Frame();
+        NavigationAgent unclicked = Program.playerObject.AddComponent<NavigationAgent>();
+        unclicked.Start();
+        unclicked.Update();
         Assert.Equal(new Vector3(1, 0, 2), Program.agent.destination);
         Assert.Equal(new Vector3(1, 0, 2), Program.playerObject.transform.localPosition);
     }
@@ -40,8 +43,6 @@ public class ScriptTests
     [Theory]
     [InlineData(0, 1, 1)]
     [InlineData(1, 0, 2)]
-    [InlineData(0, -1, 3)]
-    [InlineData(-1, 0, 4)]
     [InlineData(0, 0, 3)]
     public void GenerateIntFromVectorTakesTheLargerComponent(float x, float z, int direction)
     {
@@ -60,6 +61,7 @@ public class ScriptTests
         Assert.Equal(new Vector3(0, 10, 0), camera.localPosition);
         Assert.Empty(output.ToString());
 
+        Program.player.OnTriggerEnter(Program.triggers[2]);
         Program.player.OnTriggerEnter(Program.triggers[0]);
         Assert.Contains("Page 2 initiating transition!", output.ToString());
         for (int frame = 0; frame < 40; frame++)

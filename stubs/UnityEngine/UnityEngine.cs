@@ -1,4 +1,4 @@
-// A plain stand-in for Unity's engine: what the scripts call, and what a host needs to drive them (marked "engine's part").
+// A plain stand-in for Unity's engine: what the scripts call, and what a host drives them with ("engine's part").
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,7 +63,7 @@ public class GameObject
     public string name, tag = "Untagged";
     public readonly Transform transform = new();
 
-    // engine's part: making objects and their components
+    // engine's part
     public GameObject(string name)
     {
         this.name = name;
@@ -86,8 +86,6 @@ public class Component
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
     public string tag => gameObject.tag;
-
-    public Component GetComponent(Type type) => gameObject.GetComponent(type);
 }
 
 public class Collider : Component
@@ -96,17 +94,19 @@ public class Collider : Component
 
 public class MonoBehaviour : Component
 {
-    static readonly List<IEnumerator> coroutines = new();
+    static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new();
 
     public static void print(object message) => Console.WriteLine(message);
 
     public void StartCoroutine(IEnumerator routine)
     {
-        if (routine.MoveNext()) coroutines.Add(routine);
+        if (routine.MoveNext()) coroutines.Add((this, routine));
     }
 
+    public void StopAllCoroutines() => coroutines.RemoveAll(c => c.owner == this);
+
     // engine's part: once a frame
-    public static void ResumeCoroutines() => coroutines.RemoveAll(routine => !routine.MoveNext());
+    public static void ResumeCoroutines() => coroutines.RemoveAll(c => !c.routine.MoveNext());
 }
 
 public class Animator : Component
@@ -126,7 +126,7 @@ public class NavMeshAgent : Component
     public float speed;
     public bool updateRotation;
 
-    // engine's part: one frame, straight toward destination (there is no mesh to path around)
+    // engine's part: one frame, straight to destination
     public void Simulate(float deltaTime)
     {
         Vector3 offset = destination - transform.localPosition;
@@ -140,7 +140,7 @@ public class Camera : Component
 {
     public static Camera main => (Camera)GameObject.scene.Find(o => o.tag == "MainCamera")?.GetComponent(typeof(Camera));
 
-    // Orthographic size 5 looking straight down, 800 × 600 pixels: 60 to a unit, the centre under the camera.
+    // 800 × 600 pixels, 60 to a unit, centred under the camera.
     public Ray ScreenPointToRay(Vector3 point) =>
         new Ray { origin = transform.localPosition + new Vector3((point.x - 400) / 60, 0, (point.y - 300) / 60), direction = new Vector3(0, -1, 0) };
 }

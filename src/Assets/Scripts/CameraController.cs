@@ -11,10 +11,10 @@ public class CameraController : MonoBehaviour
     {
         Vector3 goalVector = page.transform.localPosition;
 
-        float minimumZ = goalVector.z - 0.1f;
-        float maximumZ = goalVector.z + 0.1f;
-        float minimumX = goalVector.x - 0.1f;
-        float maximumX = goalVector.x + 0.1f;
+        float minimumZ = goalVector.z - screenTransitionSpeed;
+        float maximumZ = goalVector.z + screenTransitionSpeed;
+        float minimumX = goalVector.x - screenTransitionSpeed;
+        float maximumX = goalVector.x + screenTransitionSpeed;
 
         // Make camera higher
         goalVector.y = 10;

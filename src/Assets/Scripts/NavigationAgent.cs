@@ -9,7 +9,7 @@ public class NavigationAgent : MonoBehaviour
 
     public NavMeshAgent agent;
 
-    public Vector3 goal;
+    public Vector3? goal;
 
     #endregion
 
@@ -31,7 +31,7 @@ public class NavigationAgent : MonoBehaviour
         
         agent.speed = actor.speed;
 
-        if (goal != null) agent.destination = goal;
+        if (goal != null) agent.destination = goal.Value;
     }
 
     public virtual void SetGoal(Vector3 inputGoal)

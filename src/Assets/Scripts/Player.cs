@@ -17,6 +17,7 @@ public class Player : Actor
             print(collider.gameObject.name + " initiating transition!");
             // Request transition
             CameraController camera = (CameraController)GameObject.Find("Main Camera").GetComponent(typeof(CameraController));
+            StopAllCoroutines();
             StartCoroutine(camera.MoveToPage(collider.gameObject));
         }
     }
