@@ -13,11 +13,9 @@ public static class Utility
                 return velocity.z > 0 ? 1 : 3;
     }
 
-    public static int GenerateRandomIntBetween(int minimum, int inputMaximum)
+    public static int GenerateRandomIntBetween(int minimum, int maximum)
     {
-        int maximum = inputMaximum + 1;
-        
-        return Random.Range(minimum, maximum);
+        return Random.Range(minimum, maximum + 1);
     }
 
     public static float GenerateRandomFloatBetween(float minimum, float maximum)
@@ -27,13 +25,6 @@ public static class Utility
 
     public static bool GenerateBoolean()
     {
-        bool answer;
-
-        int randomNumber = GenerateRandomIntBetween(0, 1);
-
-        if (randomNumber == 0) answer = true;
-        else answer = false;
-        
-        return answer;
+        return GenerateRandomIntBetween(0, 1) == 0;
     }
 }
