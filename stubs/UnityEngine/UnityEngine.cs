@@ -13,6 +13,7 @@ public struct Vector3
 
     public static Vector3 right => new Vector3(1, 0, 0);
     public static Vector3 forward => new Vector3(0, 0, 1);
+    public static Vector3 zero => default;
     public float magnitude => MathF.Sqrt(Dot(this, this));
     public Vector3 normalized => magnitude > 0 ? this * (1 / magnitude) : this;
 

@@ -22,7 +22,7 @@ public class Actor : MonoBehaviour
 
         selfAnimator.SetInteger("direction", direction);
 
-        if (navigationAgent.velocity != new Vector3(0, 0, 0))
+        if (navigationAgent.velocity != Vector3.zero)
             selfAnimator.SetBool("walking", true);
         else
             selfAnimator.SetBool("walking", false);
